@@ -1,0 +1,9 @@
+using UnityEngine;
+
+//语言类型
+public enum LanguageType
+{
+    Chinese,
+    English,
+    Japanese
+}

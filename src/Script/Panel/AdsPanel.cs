@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+
+public class AdsPanel : BasePanel
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ShopPanel : BasePanel
+{
+    public void OnExitClick()
+    {
+        UIManager.Instance.PopPanel();    
+    }
+}
