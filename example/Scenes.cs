@@ -103,7 +103,6 @@ public static class Scenes
         {
             Image entry = Add<Image>(collection.scrollRect.transform, "Entry" + i);
             entry.color = Color.black;
-            entry.transform.localScale = i == 0 ? Vector3.one : new Vector3(0.5f, 0.5f, 0.5f);
             collection.itemArray[i] = entry.transform;
         }
         collection.itemNumList = new int[3];

@@ -12,6 +12,7 @@ public abstract class GameTest
 {
     protected GameTest()
     {
+        Environment.SetEnvironmentVariable("LANG", "C");
         Scenes.Register();
         PlayerPrefs.DeleteAll();
         SceneManager.LoadScene("Main");

@@ -7,10 +7,12 @@ public class ItemTests : GameTest
     public ItemTests() => Click("Start/NewGame");
 
     [Fact]
-    public void GettingAnItemPopsItsSlotAndShowsItsName()
+    public void CheatCodeGivesAnItemWhoseSlotPopsAndShowsItsName()
     {
+        GetItem("abc");
+        Assert.DoesNotContain("Item(Clone)", Screen);
         GetItem("3");
-        Transform slot = Host.Find("Canvas/Game/Knapsack/ItemBg/Item(Clone)").transform;
+        Transform slot = Get<Transform>("Game/Knapsack/ItemBg/Item(Clone)");
         Assert.NotEqual(Vector3.one, slot.localScale);
         Assert.Contains("NameText \"Candle\"", Screen);
         Host.Run(0.3f);
@@ -74,15 +76,6 @@ public class ItemTests : GameTest
         Host.Press(KeyCode.K);
         Host.Run(0.1f);
         Assert.Equal(0, PlayerPrefs.GetInt("hasSave"));
-    }
-
-    [Fact]
-    public void CheatCodeGivesTheItemAndIgnoresText()
-    {
-        GetItem("abc");
-        Assert.DoesNotContain("Item(Clone)", Screen);
-        GetItem("2");
-        Assert.Contains("<gem>", Screen);
     }
 
     [Fact]

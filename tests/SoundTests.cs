@@ -57,7 +57,6 @@ public class SoundTests : GameTest
     {
         Environment.SetEnvironmentVariable("LANG", lang);
         Restart();
-        Environment.SetEnvironmentVariable("LANG", "C");
         Click("Start/NewGame", "Game/Drawer");
         Assert.Equal(text, Dialog.Instance.GetComponent<Text>().text);
         Assert.Equal(font, Dialog.Instance.GetComponent<Text>().font.name);

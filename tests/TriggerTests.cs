@@ -9,7 +9,7 @@ public class TriggerTests : GameTest
     public TriggerTests() => Click("Start/NewGame");
 
     [Fact]
-    public void TriggerOpensWithItsItem()
+    public void TriggerOpensWithItsItemAndStaysOpenOnTheNextStart()
     {
         bool opened = false;
         Get<SimpleTrigger>("Game/Box").OnTriggerOpen += () => opened = true;
@@ -17,6 +17,11 @@ public class TriggerTests : GameTest
         Assert.True(opened && Shown("Game/BoxOpen") && !Shown("Game/Box"));
         Assert.Contains("open ~open", Screen);
         Assert.Contains("Dialog \"The box opens. A gem lies inside.\"", Screen);
+        Assert.Equal("2,", PlayerPrefs.GetString("Itemlist"));
+        Restart();
+        Click("Start/Continue");
+        Assert.True(Shown("Game/BoxOpen") && !Shown("Game/Box") && !Shown("Dialog"));
+        Assert.DoesNotContain("open ~open", Screen);
         Assert.Equal("2,", PlayerPrefs.GetString("Itemlist"));
     }
 
@@ -30,18 +35,6 @@ public class TriggerTests : GameTest
         Assert.True(mistake && Shown("Game/Box") && !Shown("Game/BoxOpen"));
         Assert.Contains("wrong ~wrong", Screen);
         Assert.Contains("Dialog \"The box is locked.\"", Screen);
-    }
-
-    [Fact]
-    public void OpenedTriggerIsOpenOnTheNextStart()
-    {
-        GetItem("1");
-        Click("Game/Knapsack/ItemBg", "Game/Box");
-        Restart();
-        Click("Start/Continue");
-        Assert.True(Shown("Game/BoxOpen") && !Shown("Game/Box") && !Shown("Dialog"));
-        Assert.DoesNotContain("open ~open", Screen);
-        Assert.Equal("2,", PlayerPrefs.GetString("Itemlist"));
     }
 
     [Fact]
@@ -81,20 +74,15 @@ public class TriggerTests : GameTest
     }
 
     [Fact]
-    public void PurchaseAnsweredUnpaidAddsNothing()
+    public void PurchaseAnsweredUnpaidAddsNothingAndPaidAddsItsCoins()
     {
         Click("Game/Menu", "System/Shop", "Shop/Coins2");
         Assert.True(Shown("WaitPanel"));
         Host.Run(0.6f);
         Assert.False(Shown("WaitPanel"));
         Assert.Equal(0, PlayerPrefs.GetInt("tipsCount"));
-    }
-
-    [Fact]
-    public void PurchaseAnsweredPaidAddsItsCoins()
-    {
         IAPButton.paid = true;
-        Click("Game/Menu", "System/Shop", "Shop/Coins5");
+        Click("Shop/Coins5");
         Host.Run(0.6f);
         IAPButton.paid = false;
         Assert.Equal(5, PlayerPrefs.GetInt("tipsCount"));

@@ -29,13 +29,10 @@ public class AudioManager : MonoBehaviour
     //根据名字播放音效
     public void GetPlayByName(string name)
     {
-        foreach (var clip in clipArray)
+        AudioClip clip = System.Array.Find(clipArray, c => c.name == name);
+        if (clip != null)
         {
-            if (clip.name == name)
-            {
-                GetPlay(clip, transform.position, 1f, 1f, false);
-                return;
-            }
+            GetPlay(clip, transform.position, 1f, 1f, false);
         }
     }
 

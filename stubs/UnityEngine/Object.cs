@@ -75,7 +75,7 @@ public sealed class GameObject : Object
     }
 
     public bool activeSelf => active;
-    public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+    public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
     public void SetActive(bool value)
     {

@@ -1,4 +1,5 @@
 // Stand-in for Unity's UI (UnityEngine.UI), events (UnityEngine.Events) and pointer clicks (UnityEngine.EventSystems).
+using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
@@ -40,26 +41,16 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     // each listener runs guarded: an exception is logged and the others still run
-    public class UnityEvent
+    public class UnityEventBase<T> where T : Delegate
     {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-        public void AddListener(UnityAction call) => calls.Add(call);
-        public void Invoke() { foreach (var c in calls.ToArray()) Host.Guard(() => c()); }
+        readonly List<T> calls = new List<T>();
+        public void AddListener(T call) => calls.Add(call);
+        protected void Each(Action<T> call) { foreach (var c in calls.ToArray()) Host.Guard(() => call(c)); }
     }
 
-    public class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => calls.Add(call);
-        public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) Host.Guard(() => c(arg0)); }
-    }
-
-    public class UnityEvent<T0, T1>
-    {
-        readonly List<UnityAction<T0, T1>> calls = new List<UnityAction<T0, T1>>();
-        public void AddListener(UnityAction<T0, T1> call) => calls.Add(call);
-        public void Invoke(T0 arg0, T1 arg1) { foreach (var c in calls.ToArray()) Host.Guard(() => c(arg0, arg1)); }
-    }
+    public class UnityEvent : UnityEventBase<UnityAction> { public void Invoke() => Each(c => c()); }
+    public class UnityEvent<T0> : UnityEventBase<UnityAction<T0>> { public void Invoke(T0 arg0) => Each(c => c(arg0)); }
+    public class UnityEvent<T0, T1> : UnityEventBase<UnityAction<T0, T1>> { public void Invoke(T0 arg0, T1 arg1) => Each(c => c(arg0, arg1)); }
 }
 
 namespace UnityEngine.EventSystems
