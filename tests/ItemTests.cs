@@ -40,7 +40,7 @@ public class ItemTests : GameTest
     [Fact]
     public void TopAndBottomCycleAndWrap()
     {
-        Click("Game/Knapsack/Top", "Game/Knapsack/Bottom");
+        Assert.DoesNotContain("Error", Log(() => Click("Game/Knapsack/Top", "Game/Knapsack/Bottom")));
         GetItem("1");
         GetItem("2");
         GetItem("3");

@@ -115,7 +115,7 @@ public static class Host
     static void Disable(Component c)
     {
         c.live = false;
-        routines.RemoveAll(r => r.owner == (object)c);
+        Stop(c);
         Send(c, "OnDisable");
     }
 
@@ -154,7 +154,7 @@ public static class Host
         else r.wake = r.it.Current is WaitForSeconds w ? now + w.seconds : now + Time.deltaTime / 2;
     }
 
-    internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == (object)owner);
+    internal static void Stop(Component owner) => routines.RemoveAll(r => r.owner == (object)owner);
 
     internal static void After(float seconds, Action act, MonoBehaviour owner = null, string method = null) =>
         timed.Add(new Timed { owner = owner, method = method, at = now + seconds, act = act });
