@@ -30,10 +30,7 @@ public class AudioManager : MonoBehaviour
     public void GetPlayByName(string name)
     {
         AudioClip clip = System.Array.Find(clipArray, c => c.name == name);
-        if (clip != null)
-        {
-            GetPlay(clip, transform.position, 1f, 1f, false);
-        }
+        GetPlay(clip, transform.position, 1f, 1f, false);
     }
 
     //在位置上新建音源播放 播放完销毁

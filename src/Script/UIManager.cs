@@ -47,8 +47,6 @@ public class UIManager : MonoBehaviour
     //关闭最上面的面板 显示下面的面板
     public void PopPanel()
     {
-        if (panelStack.Count == 0)
-            return;
         panelStack.Pop().Hide();
         if (panelStack.Count > 0)
         {

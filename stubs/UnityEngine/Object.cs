@@ -57,7 +57,6 @@ public class Object
         }
         return copy;
     }
-
 }
 
 public sealed class GameObject : Object
