@@ -41,7 +41,7 @@ public class SoundTests : GameTest
         Assert.False(Shown("Dialog"));
         Dialog.Instance.ShowDialogByKey("box_open", new Color(1, 0, 0, 1));
         Assert.Equal(new Color(1, 0, 0, 1), text.color);
-        Host.Run(3);
+        Host.Run(1);
         Dialog.Instance.ShowDialogByKeyDontHide("col_locked");
         Host.Run(5);
         Assert.True(Shown("Dialog") && text.color.Equals(Color.black));

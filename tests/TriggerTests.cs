@@ -46,6 +46,18 @@ public class TriggerTests : GameTest
         Assert.Equal("01", PlayerPrefs.GetString("Desk"));
         Click("Start/Continue");
         Assert.True(Shown("Game/DrawerOpen") && !Shown("Game/Drawer"));
+        Restart();
+        PlayerPrefs.SetString("Desk", "0");
+        Assert.DoesNotContain("Error", Log(() => Click("Start/Continue")));
+        Assert.False(Shown("Game/Drawer"));
+    }
+
+    [Fact]
+    public void ItemFreeTriggerOpensWithAnEmptyKnapsack()
+    {
+        Get<SimpleTrigger>("Game/Drawer").needToDestroyItem = true;
+        Click("Game/Drawer");
+        Assert.Equal("1,", PlayerPrefs.GetString("Itemlist"));
     }
 
     [Fact]

@@ -81,6 +81,8 @@ public class Dialog : MonoBehaviour
         }
         gameObject.SetActive(true);
         text.text = str;
+        //停止自动隐藏
+        StopAllCoroutines();
     }
 
     /// <summary>

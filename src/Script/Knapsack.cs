@@ -148,6 +148,10 @@ public class Knapsack : MonoBehaviour
     //清除当前的item
     public void DestoryCurItem()
     {
+        if (curItem == null)
+        {
+            return;
+        }
         ItemUI item = curItem;
         isClick = false;
         //切换到下一个格子

@@ -18,7 +18,9 @@ public class LocalizationManager : MonoBehaviour
         Intance = this;
         switch (Application.systemLanguage)
         {
-            case SystemLanguage.Chinese: language = LanguageType.Chinese; break;
+            case SystemLanguage.Chinese:
+            case SystemLanguage.ChineseSimplified:
+            case SystemLanguage.ChineseTraditional: language = LanguageType.Chinese; break;
             case SystemLanguage.Japanese: language = LanguageType.Japanese; break;
             default: language = LanguageType.English; break;
         }

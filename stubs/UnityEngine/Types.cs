@@ -108,17 +108,17 @@ public static class JsonUtility
     public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
 }
 
-public enum SystemLanguage { Chinese, English, Japanese }
+public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese }
 
 public static class Application
 {
-    // from LANG: zh → Chinese, ja → Japanese, else English
+    // from LANG: zh → ChineseSimplified, as the engine reports it, ja → Japanese, else English
     public static SystemLanguage systemLanguage
     {
         get
         {
             string lang = Environment.GetEnvironmentVariable("LANG") ?? "";
-            return lang.StartsWith("zh") ? SystemLanguage.Chinese : lang.StartsWith("ja") ? SystemLanguage.Japanese : SystemLanguage.English;
+            return lang.StartsWith("zh") ? SystemLanguage.ChineseSimplified : lang.StartsWith("ja") ? SystemLanguage.Japanese : SystemLanguage.English;
         }
     }
 }

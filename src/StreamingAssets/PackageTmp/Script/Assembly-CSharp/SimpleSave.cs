@@ -74,7 +74,7 @@ public class SimpleSave : MonoBehaviour {
         {
             return;
         }
-        for (int i = 0; i < goArray.Length; i++)
+        for (int i = 0; i < goArray.Length && i < value.Length; i++)
         {
             //判断方法
             if (int.Parse(value[i].ToString()) == 1)
