@@ -58,8 +58,8 @@ public class ItemTests : GameTest
         GetItem("1");
         GetItem("3");
         Click("Game/Knapsack/Top", "Game/Knapsack/ItemBg");
-        Assert.True(Knapsack.Instance.UserItem(1) && !Knapsack.Instance.UserItem(3));
-        Knapsack.Instance.DestoryCurItem();
+        Assert.True(Knapsack.Instance.UseItem(1) && !Knapsack.Instance.UseItem(3));
+        Knapsack.Instance.DestroyCurItem();
         Host.Run(0.5f);
         Assert.Contains("<candle>", Screen);
         Assert.Equal("3,", PlayerPrefs.GetString("Itemlist"));

@@ -14,7 +14,7 @@ public class Dialog : MonoBehaviour
         Instance = this;
         textColor = text.color;
         //设置字体
-        LocalizationManager.Intance.SetFont(text);
+        LocalizationManager.Instance.SetFont(text);
         gameObject.SetActive(false);
     }
 
@@ -33,7 +33,7 @@ public class Dialog : MonoBehaviour
     { 
         //恢复本来的颜色
         text.color = textColor;
-        string str = LocalizationManager.Intance.GetValue(key);
+        string str = LocalizationManager.Instance.GetValue(key);
         if (str == null)
         {
             Debug.LogWarning("请输入正确的key");
@@ -47,7 +47,7 @@ public class Dialog : MonoBehaviour
     {
         //设置传入的颜色
         text.color = color;
-        string str = LocalizationManager.Intance.GetValue(key);
+        string str = LocalizationManager.Instance.GetValue(key);
         if (str == null)
         {
             Debug.LogWarning("请输入正确的key");
@@ -73,7 +73,7 @@ public class Dialog : MonoBehaviour
     {
         //设置为黑色
         text.color = Color.black;
-        string str = LocalizationManager.Intance.GetValue(key);
+        string str = LocalizationManager.Instance.GetValue(key);
         if (str == null)
         {
             Debug.LogWarning("请输入正确的key");

@@ -41,7 +41,7 @@ public class Knapsack : MonoBehaviour
             LoadItemlist();
         }
         //设置字体
-        LocalizationManager.Intance.SetFont(nameText);
+        LocalizationManager.Instance.SetFont(nameText);
         isStart = true;
     }
 
@@ -132,7 +132,7 @@ public class Knapsack : MonoBehaviour
 
     IEnumerator ShowNameText(string key)
     {
-        string context = LocalizationManager.Intance.GetValue(key);
+        string context = LocalizationManager.Instance.GetValue(key);
         nameText.text = context;
         nameText.color = textColor;
         nameText.gameObject.SetActive(true);
@@ -146,7 +146,7 @@ public class Knapsack : MonoBehaviour
     }
 
     //清除当前的item
-    public void DestoryCurItem()
+    public void DestroyCurItem()
     {
         if (curItem == null)
         {
@@ -179,7 +179,7 @@ public class Knapsack : MonoBehaviour
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public bool UserItem(int id)
+    public bool UseItem(int id)
     {
         //被点击且点击的栏是该道具
         if (isClick)
@@ -198,11 +198,11 @@ public class Knapsack : MonoBehaviour
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public bool UserAndDestory(int id)
+    public bool UseAndDestroy(int id)
     {
-        if (UserItem(id))
+        if (UseItem(id))
         {
-            DestoryCurItem();
+            DestroyCurItem();
             return true;
         }
         return false;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class LocalizationManager : MonoBehaviour
 {
-    public static LocalizationManager Intance;
+    public static LocalizationManager Instance;
     //每种语言的字体 顺序同LanguageType
     public Font[] fontArray;
     private LanguageType language;
@@ -15,7 +15,7 @@ public class LocalizationManager : MonoBehaviour
 
     private void Awake()
     {
-        Intance = this;
+        Instance = this;
         switch (Application.systemLanguage)
         {
             case SystemLanguage.Chinese:

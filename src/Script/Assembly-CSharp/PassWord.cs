@@ -18,11 +18,11 @@ public class PassWord : MonoBehaviour {
 
     void OnButtonClick()
     {
-        int text;
-        if (!int.TryParse(inputField.text, out text))
+        int id;
+        if (!int.TryParse(inputField.text, out id))
         {
             return;
         }
-        Knapsack.Instance.GetItemByID(text);
+        Knapsack.Instance.GetItemByID(id);
     }
 }

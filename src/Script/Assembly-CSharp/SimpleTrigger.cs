@@ -34,7 +34,7 @@ public class SimpleTrigger : BaseTrigger {
         //如果需要则销毁物品
         if (needToDestroyItem)
         {
-            Knapsack.Instance.DestoryCurItem();
+            Knapsack.Instance.DestroyCurItem();
         }
 
         if (IdGet != 0)
@@ -72,7 +72,7 @@ public class SimpleTrigger : BaseTrigger {
             OnOpen();
             return;
         }
-        if (Knapsack.Instance.UserItem(ID))
+        if (Knapsack.Instance.UseItem(ID))
         {
             OnOpen();
         }

@@ -33,8 +33,8 @@ public class CollectionPanel : BasePanel
     }
     private void Start()
     {
-        LocalizationManager.Intance.SetFont(desText);
-        LocalizationManager.Intance.SetFont(nameText);
+        LocalizationManager.Instance.SetFont(desText);
+        LocalizationManager.Instance.SetFont(nameText);
         ShowDes();
     }
 
@@ -75,10 +75,10 @@ public class CollectionPanel : BasePanel
         {
             return;
         }
-        StartCoroutine(SrollRectMove(isLeft));
+        StartCoroutine(ScrollRectMove(isLeft));
     }
 
-    private IEnumerator SrollRectMove(bool isLeft)
+    private IEnumerator ScrollRectMove(bool isLeft)
     {
         //一步的长度
         float steplength = 1f / (itemArray.Length - 1);
@@ -127,12 +127,12 @@ public class CollectionPanel : BasePanel
     {
         if (itemNumList[curNum] == 1)
         {
-            desText.text = LocalizationManager.Intance.GetValue(deskeyArray[curNum]);
-            nameText.text = LocalizationManager.Intance.GetValue(nameKeyArray[curNum]);
+            desText.text = LocalizationManager.Instance.GetValue(deskeyArray[curNum]);
+            nameText.text = LocalizationManager.Instance.GetValue(nameKeyArray[curNum]);
         }
         else
         {
-            desText.text = LocalizationManager.Intance.GetValue(defulteKey);
+            desText.text = LocalizationManager.Instance.GetValue(defulteKey);
             nameText.text = string.Empty;
         }
     }

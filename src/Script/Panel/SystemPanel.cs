@@ -7,7 +7,7 @@ public class SystemPanel : BasePanel
     private GameObject musicCloseImage;
 
     private bool hasAudio = true;
-    private bool hasMuis = true;
+    private bool hasMusic = true;
     protected override void Awake()
     {
         base.Awake();
@@ -19,8 +19,8 @@ public class SystemPanel : BasePanel
     {
         AudioManager.Instance.GetPlayByName("click");
         AudioManager.Instance.SetMuteMusic();
-        hasMuis = !hasMuis;
-        if (hasMuis)
+        hasMusic = !hasMusic;
+        if (hasMusic)
         {
             musicCloseImage.SetActive(false);
         }
