@@ -22,8 +22,7 @@ public class ItemUI : MonoBehaviour
 
     public void SetId(int id)
     {
-        Item item = ItemManager._instance.GetItem(id);
-        this.item = item;
+        item = ItemManager._instance.GetItem(id);
         this.id = id;
         ItemImage.sprite = item.sprite;
     }

@@ -251,8 +251,7 @@ public class Knapsack : MonoBehaviour
         //因为split的结果最后会空一个  所以遍历不能取到最后一个
         for (int i = 0; i < ids.Length - 1; i++)
         {
-            int num = int.Parse(ids[i]);
-            GetItemByID(num);
+            GetItemByID(int.Parse(ids[i]));
         }
 
     }

@@ -144,21 +144,20 @@ public class CollectionPanel : BasePanel
     }
     public void Save()
     {
-        string index = string.Empty;
+        string value = string.Empty;
         for (int i = 0; i < itemNumList.Length; i++)
         {
-            index += itemNumList[i];
+            value += itemNumList[i];
         }
-        PlayerPrefs.SetString("collection", index);
+        PlayerPrefs.SetString("collection", value);
     }
 
     private void Load()
     {
-        string index = PlayerPrefs.GetString("collection");
-        for (int i = 0; i < index.Length; i++)
+        string value = PlayerPrefs.GetString("collection");
+        for (int i = 0; i < value.Length; i++)
         {
-            int num = int.Parse(index[i].ToString());
-            if(num == 1)
+            if(int.Parse(value[i].ToString()) == 1)
             {
                 Unlock(i);
             }

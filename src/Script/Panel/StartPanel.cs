@@ -62,8 +62,7 @@ public class StartPanel : BasePanel
 
     public void Load()
     {
-        int num = PlayerPrefs.GetInt("hasSave");
-        if(num == 1)
+        if(PlayerPrefs.GetInt("hasSave") == 1)
         {
             SwitchStartAndContinue();
         }    
